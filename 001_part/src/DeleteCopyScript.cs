@@ -1,0 +1,23 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DeleteCopyScript : MonoBehaviour
+{
+	public float bTime;
+
+	public void Start ()
+	{
+
+	}
+
+	public void Update ()
+	{
+		bTime += Time.deltaTime;
+		float fScale = Mathf.Lerp(1,3,bTime/2);
+		transform.localScale = new Vector3(fScale,fScale,fScale);
+		float color = 1 - (bTime);
+		Color c = renderer.material.color;
+		c.a = color;
+		renderer.material.color = c;
+	}
+}
