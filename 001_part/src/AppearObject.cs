@@ -358,7 +358,7 @@ public class AppearObject : MonoBehaviour {
 		
 		
 		SoundON = PlayerPrefs.GetInt("SoundON");
-		controlSpeed = PlayerPrefs.GetInt("controlSpeed");
+		controlSpeed = PlayerPrefs.GetInt("controlSpeed", controlSpeed);
 		
 		if(PlayerPrefs.HasKey("screenPer")) screenPercent = PlayerPrefs.GetInt("screenPer");
 		else screenPercent = 100;

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[System.Serializable]
+public class hitBlock : MonoBehaviour {
+	public int blockType;
+	public TitleScript titleSC;
+	public hitGame     hitGameSC;
+	public Transform[] childBlock;
+
+	public void Update () {
+		Vector2 touchVec;
+		if(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) touchVec = Input.GetTouch(0).position;
+		else if(Input.GetMouseButtonDown(0)) touchVec = Input.mousePosition;
+		else return;
+
+		RaycastHit hit = new RaycastHit();
+		if(Physics.Raycast(Camera.main.ScreenPointToRay(touchVec), out hit, 1000) && hit.transform == transform){
+			hitGameSC.hitCount++;
+			if(titleSC.SoundON != 0){
+				audio.volume = titleSC.SoundON * 0.2f;
+				audio.Play();
+			}
+			Destroy(gameObject);
+		}
+	}
+}
