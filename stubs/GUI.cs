@@ -68,6 +68,7 @@ namespace UnityEngine {
 		public static GUISkin skin;
 		public static List<GUIDrawn> drawn = new List<GUIDrawn>();
 		static Vector2 offset;
+		static int usedFrame = -1;
 		static Stack<Vector2> groups = new Stack<Vector2>();
 		internal static float angle;
 		internal static Vector2 pivot;
@@ -86,10 +87,13 @@ namespace UnityEngine {
 		public static void DrawTexture(Rect r, Texture t) { Draw("Texture", t ? t.name : "none", r); }
 		public static void DrawTexture(Rect r, Texture t, ScaleMode mode) { DrawTexture(r, t); }
 
-		// true in the frame in which the left button goes down inside the rect as placed on the screen
+		// true in the frame in which the left button goes down inside the rect as placed on the screen;
+		// the first button that takes the click uses it up
 		public static bool Button(Rect r, Texture t) {
 			Rect s = Draw("Button", t ? t.name : "none", r);
-			return Input.GetMouseButtonDown(0) && s.Contains(Input.mousePosition);
+			if (!Input.GetMouseButtonDown(0) || !s.Contains(Input.mousePosition) || usedFrame == Engine.frameCount) return false;
+			usedFrame = Engine.frameCount;
+			return true;
 		}
 
 		static Vector2 OnScreen(float x, float y) {

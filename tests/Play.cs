@@ -29,7 +29,7 @@ public class Play {
 
 	protected static T One<T>() where T : Component { return Program.Find<T>()[0]; }
 	protected static ClearChecker P(int player) { return Program.Find<ClearChecker>().First(c => c.player == player); }
-	protected static GUIDrawn Drawn(string what) { return GUI.drawn.Last(d => d.what == what); }
+	protected static GUIDrawn Drawn(string what) { return GUI.drawn.First(d => d.what == what); }
 	protected static string Press(string what) {
 		Rect r = Drawn(what).rect;
 		return Run("click " + (r.x + r.width / 2) + " " + (r.y + r.height / 2));
