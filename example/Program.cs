@@ -106,14 +106,25 @@ public static class Program {
 		foreach (ClearChecker c in Find<ClearChecker>()) {
 			s += " | P" + c.player + " score " + c.score + " line " + c.line + " combo " + c.combo + " hiScore " + c.hiScore
 				+ (c.missSW ? " miss" : "") + (c.winSW ? " win" : "") + (c.loseSW ? " lose" : "");
-			if (c.controlBlockSC) s += " block " + c.controlBlockObj.position + " rot " + c.controlBlockObj.localEulerAngles.z;
+			if (c.controlBlockSC) s += " " + c.controlBlockObj.name + " " + c.controlBlockObj.position + " rot " + c.controlBlockObj.localEulerAngles.z;
 		}
+		foreach (hitGame h in Find<hitGame>()) s += " | hits " + h.hitCount;
+		foreach (AudioSource a in AudioSource.played) s += " | sound " + (a.clip ? a.clip.name : "none") + " " + a.volume;
+		AudioSource.played.Clear();
 		return s;
 	}
 
-	// each field's cubes by row and column
+	// where a point of the world is on the screen, through the main camera
+	public static string ScreenPoint(Vector3 p) {
+		Camera cam = Camera.main;
+		float k = Screen.height / 2f / cam.orthographicSize;
+		return (int)(Screen.width / 2 + (p.x - cam.transform.position.x) * k) + " " + (int)(Screen.height / 2 + (p.y - cam.transform.position.y) * k);
+	}
+
+	// each field's cubes by row and column, and the title's blocks on the screen
 	static string Blocks() {
 		string s = "";
+		foreach (hitBlock h in Find<hitBlock>()) s += "title block at " + ScreenPoint(h.transform.position) + "\n";
 		foreach (ClearChecker c in Find<ClearChecker>().Where(c => c.blocks != null)) {
 			var cells = c.blocks.Where(b => b).Select(b => new { row = Mathf.RoundToInt(b.position.y), col = Mathf.RoundToInt(b.position.x - c.transform.position.x) + 5 }).ToList();
 			foreach (int row in cells.Select(p => p.row).Distinct().OrderByDescending(r => r)) {

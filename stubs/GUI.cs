@@ -32,7 +32,11 @@ namespace UnityEngine {
 		public AudioClip clip;
 		public float volume = 1;
 		public bool isPlaying;
-		public void Play() { isPlaying = true; }
+		public static List<AudioSource> played = new List<AudioSource>();	// for the host to print
+		public void Play() {
+			isPlaying = true;
+			played.Add(this);
+		}
 	}
 
 	public class Camera : Behaviour {

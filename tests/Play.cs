@@ -34,7 +34,7 @@ public class Play {
 		Rect r = Drawn(what).rect;
 		return Run("click " + (r.x + r.width / 2) + " " + (r.y + r.height / 2));
 	}
-	protected static string Tap(Vector3 p) { return Run("tap " + (240 + p.x * 80 / 3) + " " + (400 + (p.y - 10) * 80 / 3)); }
+	protected static string Tap(Vector3 p) { return Run("tap " + Program.ScreenPoint(p)); }
 
 	// the colour cell of a cube's uv in the 2 x 4 atlas
 	protected static int Cell(Transform cube) {

@@ -134,6 +134,7 @@ public class ClearChecker : MonoBehaviour {
 
 	//対戦の勝ち負け
 	public void Result (bool win) {
+		if(winSW || loseSW) return;
 		winSW = win;
 		loseSW = !win;
 		rivalClearChecker.winSW = !win;
