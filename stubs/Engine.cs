@@ -20,7 +20,11 @@ namespace UnityEngine {
 			Physics.Step(Time.deltaTime);
 			Each(b => { if (b.started) Send(b, "Update"); });
 			foreach (KeyValuePair<MonoBehaviour, IEnumerator> r in routines.ToArray()) {
-				if (!r.Key) { routines.Remove(r); continue; }
+				if (!r.Key) {
+					routines.Remove(r);
+					waits.Remove(r.Value);
+					continue;
+				}
 				waits[r.Value] -= Time.deltaTime;
 				if (waits[r.Value] <= 0) {
 					routines.Remove(r);
@@ -38,6 +42,7 @@ namespace UnityEngine {
 		public static void Load(string level) {
 			Object.ClearAll();
 			routines.Clear();
+			waits.Clear();
 			Application.next = null;
 			Application.loadedLevel = levels.FindIndex(l => l.Key == level);
 			Application.loading = true;
@@ -69,7 +74,10 @@ namespace UnityEngine {
 		}
 
 		internal static void Run(MonoBehaviour owner, IEnumerator routine) {
-			if (!routine.MoveNext()) return;
+			if (!routine.MoveNext()) {
+				waits.Remove(routine);
+				return;
+			}
 			WaitForSeconds w = routine.Current as WaitForSeconds;
 			waits[routine] = w != null ? w.seconds : 0;
 			routines.Add(new KeyValuePair<MonoBehaviour, IEnumerator>(owner, routine));

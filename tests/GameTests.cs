@@ -16,7 +16,7 @@ public class GameTests : Play {
 		Run("key z");
 		Assert.Equal(270, block.localEulerAngles.z);
 		Run("key down", "key down", "wait 40");
-		Assert.True(c.controlBlockObj != block && c.blocks.Contains(c.blocks.Last()));
+		Assert.True(c.controlBlockObj != block && c.blocks.Count == 4);
 	}
 
 	[Fact]
