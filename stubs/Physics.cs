@@ -48,10 +48,10 @@ namespace UnityEngine {
 
 		static Vector3 Half(Collider c) { return ((BoxCollider)c).size * 0.5f; }
 
-		static bool Overlap(Collider a, Collider b, float margin) {
+		static bool Overlap(Collider a, Collider b) {
 			Vector3 pa = a.transform.position, pb = b.transform.position, ha = Half(a), hb = Half(b);
 			for (int k = 0; k < 3; k++)
-				if (Math.Abs(pb[k] - pa[k]) >= ha[k] + hb[k] - eps + margin) return false;
+				if (Math.Abs(pb[k] - pa[k]) >= ha[k] + hb[k] - eps) return false;
 			return true;
 		}
 
@@ -99,7 +99,7 @@ namespace UnityEngine {
 					List<Tuple<float, Collider, Collider>> hits = new List<Tuple<float, Collider, Collider>>();
 					foreach (Collider m in mine)
 						foreach (Collider o in others)
-							if (!m.isTrigger && !o.isTrigger && !Overlap(m, o, 0)) {
+							if (!m.isTrigger && !o.isTrigger && !Overlap(m, o)) {
 								float s = Sweep(m.transform.position, Half(m), v * dt, o.transform.position, Half(o));
 								if (s <= 1) hits.Add(Tuple.Create(s, m, o));
 							}
@@ -111,7 +111,7 @@ namespace UnityEngine {
 				// contacts: what stopped the body, and what it overlaps
 				foreach (Collider m in mine)
 					foreach (Collider o in others)
-						if (Overlap(m, o, 0)) touching.Add(Tuple.Create(0f, m, o));
+						if (Overlap(m, o)) touching.Add(Tuple.Create(0f, m, o));
 				foreach (Tuple<float, Collider, Collider> h in touching) {
 					bool trigger = h.Item2.isTrigger || h.Item3.isTrigger;
 					Tuple<Object, Object, bool> key = Tuple.Create<Object, Object, bool>(go, Body(h.Item3), trigger);
