@@ -10,8 +10,13 @@ namespace UnityEngine {
 		public static int frameCount;
 		// one builder per level name, in build order; a load destroys the scene and runs the builder
 		public static List<KeyValuePair<string, Action>> levels = new List<KeyValuePair<string, Action>>();
-		static List<KeyValuePair<MonoBehaviour, IEnumerator>> routines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
-		static Dictionary<IEnumerator, float> waits = new Dictionary<IEnumerator, float>();
+		static List<Routine> routines = new List<Routine>();
+
+		class Routine {
+			public MonoBehaviour owner;
+			public IEnumerator steps;
+			public float wait;
+		}
 
 		public static void Frame() { Frame(1 / 60f); }
 		public static void Frame(float step) {
@@ -19,17 +24,10 @@ namespace UnityEngine {
 			Each(b => { if (!b.started) { b.started = true; Send(b, "Start"); } });
 			Physics.Step(Time.deltaTime);
 			Each(b => { if (b.started) Send(b, "Update"); });
-			foreach (KeyValuePair<MonoBehaviour, IEnumerator> r in routines.ToArray()) {
-				if (!r.Key) {
-					routines.Remove(r);
-					waits.Remove(r.Value);
-					continue;
-				}
-				waits[r.Value] -= Time.deltaTime;
-				if (waits[r.Value] <= 0) {
-					routines.Remove(r);
-					Run(r.Key, r.Value);
-				}
+			foreach (Routine r in routines.ToArray()) {
+				r.wait -= Time.deltaTime;
+				if (!r.owner || r.wait <= 0) routines.Remove(r);
+				if (r.owner && r.wait <= 0) Run(r.owner, r.steps);
 			}
 			GUI.drawn.Clear();
 			Each(b => { if (b.started) { GUI.Reset(); Send(b, "OnGUI"); } });
@@ -42,7 +40,6 @@ namespace UnityEngine {
 		public static void Load(string level) {
 			Object.ClearAll();
 			routines.Clear();
-			waits.Clear();
 			Application.next = null;
 			Application.loadedLevel = levels.FindIndex(l => l.Key == level);
 			Application.loading = true;
@@ -73,14 +70,10 @@ namespace UnityEngine {
 			foreach (Transform child in go.transform.children.ToArray()) Wake(child.gameObject);
 		}
 
-		internal static void Run(MonoBehaviour owner, IEnumerator routine) {
-			if (!routine.MoveNext()) {
-				waits.Remove(routine);
-				return;
-			}
-			WaitForSeconds w = routine.Current as WaitForSeconds;
-			waits[routine] = w != null ? w.seconds : 0;
-			routines.Add(new KeyValuePair<MonoBehaviour, IEnumerator>(owner, routine));
+		internal static void Run(MonoBehaviour owner, IEnumerator steps) {
+			if (!steps.MoveNext()) return;
+			WaitForSeconds w = steps.Current as WaitForSeconds;
+			routines.Add(new Routine { owner = owner, steps = steps, wait = w != null ? w.seconds : 0 });
 		}
 
 		// a script message: an exception is printed and the frame goes on, as in the engine

@@ -115,16 +115,21 @@ namespace UnityEngine {
 				foreach (Tuple<float, Collider, Collider> h in touching) {
 					bool trigger = h.Item2.isTrigger || h.Item3.isTrigger;
 					Tuple<Object, Object, bool> key = Tuple.Create<Object, Object, bool>(go, Body(h.Item3), trigger);
-					if (!now.ContainsKey(key) && !now.ContainsKey(Tuple.Create(key.Item2, key.Item1, trigger))) now[key] = new[] { h.Item2, h.Item3 };
+					if (!Known(now, key)) now[key] = new[] { h.Item2, h.Item3 };
 				}
 			}
 			foreach (KeyValuePair<Tuple<Object, Object, bool>, Collider[]> p in now) {
 				Tuple<Object, Object, bool> k = p.Key;
-				if (contacts.ContainsKey(k) || contacts.ContainsKey(Tuple.Create(k.Item2, k.Item1, k.Item3))) continue;
+				if (Known(contacts, k)) continue;
 				Tell((GameObject)k.Item1, k.Item3, p.Value[1]);
 				Tell((GameObject)k.Item2, k.Item3, p.Value[0]);
 			}
 			contacts = now;
+		}
+
+		// a contact between two bodies, either way round
+		static bool Known(Dictionary<Tuple<Object, Object, bool>, Collider[]> seen, Tuple<Object, Object, bool> k) {
+			return seen.ContainsKey(k) || seen.ContainsKey(Tuple.Create(k.Item2, k.Item1, k.Item3));
 		}
 
 		// collision messages reach disabled scripts too
