@@ -121,18 +121,28 @@ public static class Program {
 		return (int)(Screen.width / 2 + (p.x - cam.transform.position.x) * k) + " " + (int)(Screen.height / 2 + (p.y - cam.transform.position.y) * k);
 	}
 
-	// each field's cubes by row and column, and the title's blocks on the screen
+	// a cube's colour cell in the 2 x 4 atlas (7 grey), from its uv
+	public static int Cell(Transform cube) {
+		Vector2 uv = cube.GetComponent<MeshFilter>().mesh.uv[0];
+		return (int)(uv.x / 0.5f) + (3 - (int)(uv.y / 0.25f)) * 2;
+	}
+
+	// each field's cubes by row and column as their colour cells, the next slots' cells, and the title's blocks on the screen
 	static string Blocks() {
 		string s = "";
 		foreach (hitBlock h in Find<hitBlock>()) s += "title block at " + ScreenPoint(h.transform.position) + "\n";
 		foreach (ClearChecker c in Find<ClearChecker>().Where(c => c.blocks != null)) {
-			var cells = c.blocks.Where(b => b).Select(b => new { row = Mathf.RoundToInt(b.position.y), col = Mathf.RoundToInt(b.position.x - c.transform.position.x) + 5 }).ToList();
+			var cells = c.blocks.Where(b => b).Select(b => new { row = Mathf.RoundToInt(b.position.y), col = Mathf.RoundToInt(b.position.x - c.transform.position.x) + 5, cell = Cell(b) }).ToList();
 			foreach (int row in cells.Select(p => p.row).Distinct().OrderByDescending(r => r)) {
 				char[] cols = new string('.', 10).ToCharArray();
-				foreach (var p in cells.Where(p => p.row == row && p.col >= 0 && p.col < 10)) cols[p.col] = '#';
+				foreach (var p in cells.Where(p => p.row == row && p.col >= 0 && p.col < 10)) cols[p.col] = (char)('0' + p.cell);
 				s += "P" + c.player + " row " + row + " " + new string(cols) + "\n";
 			}
 		}
+		foreach (AppearObject a in Find<AppearObject>())
+			for (int i = 0; i < a.nextBlock.Length; i++)
+				foreach (BlockMasterScript m in a.nextBlock[i].gameObject.GetComponentsInChildren(typeof(BlockMasterScript)))
+					s += "P" + a.player + " next" + (i + 1) + " " + m.name + " " + string.Concat(m.childBlocks.Select(Cell)) + "\n";
 		return s;
 	}
 
@@ -187,7 +197,7 @@ public static class Program {
 			root.activeSelf = false;
 			Box(root, 4, 4, 1, true);
 			root.AddComponent<Rigidbody>();
-			root.AddComponent<AudioSource>();
+			root.AddComponent<AudioSource>().clip = Clip("turn");
 			BlockMasterScript master = root.AddComponent<BlockMasterScript>();
 			BlockControler control = root.AddComponent<BlockControler>();
 			BlockUpperScript upper = root.AddComponent<BlockUpperScript>();
@@ -243,7 +253,8 @@ public static class Program {
 		appear.floorCol = Make("Floor", t, -0.5f, -1);
 		appear.floorCol.tag = "Block1P";
 		Box(appear.floorCol, 10, 1, 1, false);
-		appear.startBlock = Make("StartPoint", t, 0, 21).transform;
+		foreach (int x in new[] { -6, 5 }) Box(Make("SideWall", t, x, 11), 1, 25, 1, false);	// untagged: no landing
+		appear.startBlock = Make("StartPoint", t, -1, 19).transform;
 		appear.nextBlock = new[] { Make("Next1", t, 7, 18).transform, Make("Next2", t, 7, 13).transform };
 		if (!vs) {
 			Box(Make("TouchChange1", t, 7, 18, -2), 4, 4, 1, true);

@@ -64,6 +64,7 @@ namespace UnityEngine {
 					if (Math.Abs(dist) >= gap - eps) return 2;
 					continue;
 				}
+				if (dist * d[k] < 0 && Math.Abs(dist) >= gap - eps) return 2;	// moving away from what it touches
 				float t1 = (dist - gap) / d[k], t2 = (dist + gap) / d[k];
 				tin = Math.Max(tin, Math.Min(t1, t2));
 				tout = Math.Min(tout, Math.Max(t1, t2));

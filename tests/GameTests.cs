@@ -10,7 +10,7 @@ public class GameTests : Play {
 		ClearChecker c = P(1);
 		Transform block = c.controlBlockObj;
 		Run("key right 20");
-		Assert.Equal(1, block.position.x, 1);
+		Assert.Equal(0, block.position.x, 1);
 		Run("key left 300");
 		Assert.Equal(-5 + c.controlBlockSC.AngleLeft[0], block.position.x, 3);
 		Run("key z");
@@ -24,7 +24,7 @@ public class GameTests : Play {
 		Start("Game", "wait 3");
 		Transform block = P(1).controlBlockObj;
 		Run("drag 240 400 100 0 20");
-		Assert.True(block.position.x > 0.3f && block.localEulerAngles.z == 0);
+		Assert.True(block.position.x > -0.7f && block.localEulerAngles.z == 0);
 		Run("click 100 100");
 		Assert.NotEqual(0, block.localEulerAngles.z);
 		float z = block.localEulerAngles.z;
@@ -49,6 +49,7 @@ public class GameTests : Play {
 		Start("Game", "wait 3");
 		ClearChecker c = P(1);
 		Transform block = c.controlBlockObj;
+		Assert.Contains("sound turn 0.4", Run("key z"));
 		Run("rclick 10 10", "wait 40");
 		Assert.Null(block.GetComponent<BlockControler>());
 		Assert.Equal(1000, block.rigidbody.mass);
@@ -71,18 +72,17 @@ public class GameTests : Play {
 		Assert.NotEmpty(left);
 		Assert.True(left.All(b => b.rigidbody != null && b.parent.name == "GroupOnly"));
 		Run("wait 30");
-		Assert.True(left.All(b => Mathf.RoundToInt(b.position.y) >= 0 && c.blocks.Contains(b)));
+		Assert.True(left.All(b => c.blocks.Contains(b)));
+		Assert.Equal(Enumerable.Range(0, left.Length), left.Select(b => Mathf.RoundToInt(b.position.y)).OrderBy(r => r));
 	}
 
 	[Fact]
 	public void NextBlocksShowTheirColourAndTheSecondIsGrey() {
-		Start("Game", "wait 5");
+		string blocks = Start("Game", "wait 5", "blocks");
 		ClearChecker c = P(1);
-		Assert.True(c.controlBlockSC.childBlocks.All(b => Cell(b) == c.blockMasterSC.blockShape));
-		BlockMasterScript next = GameObject.Find("Next1").GetComponentsInChildren(typeof(BlockMasterScript)).Cast<BlockMasterScript>().Single();
-		BlockMasterScript second = GameObject.Find("Next2").GetComponentsInChildren(typeof(BlockMasterScript)).Cast<BlockMasterScript>().Single();
-		Assert.True(next.childBlocks.All(b => Cell(b) == next.blockShape));
-		Assert.True(second.childBlocks.All(b => Cell(b) == 7));
+		Assert.True(c.controlBlockSC.childBlocks.All(b => Program.Cell(b) == c.blockMasterSC.blockShape));
+		Assert.Matches(@"P1 next1 Block(\d)\(Clone\) \1\1\1\1\n", blocks);
+		Assert.Matches(@"P1 next2 Block\d\(Clone\) 7777\n", blocks);
 	}
 
 	[Fact]
@@ -92,8 +92,8 @@ public class GameTests : Play {
 		BlockMasterScript next = GameObject.Find("Next1").GetComponentsInChildren(typeof(BlockMasterScript)).Cast<BlockMasterScript>().Single();
 		BlockMasterScript second = GameObject.Find("Next2").GetComponentsInChildren(typeof(BlockMasterScript)).Cast<BlockMasterScript>().Single();
 		Run("tap 427 480", "wait 2");
-		Assert.True(next.childBlocks.All(b => Cell(b) == 7));
-		Assert.True(second.childBlocks.All(b => Cell(b) == second.blockShape));
+		Assert.True(next.childBlocks.All(b => Program.Cell(b) == 7));
+		Assert.True(second.childBlocks.All(b => Program.Cell(b) == second.blockShape));
 		Assert.Equal("change", One<AppearObject>().audio.clip.name);
 		P(1).controlBlockObj.position = new Vector3(0, -11, 0);
 		Run("wait 3");
@@ -101,13 +101,11 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void GravityPushesLandedBlocksAndTheStageFollowsTheTilt() {
+	public void GravityPushesLandedBlocksAgainstTheWallAndTheStageFollowsTheTilt() {
 		Start("Gravity", "wait 3");
-		Transform block = P(1).controlBlockObj;
-		Run("rclick 10 10", "wait 40");
-		float x = block.position.x;
-		Run("tilt 0 -1 0", "wait 40");
-		Assert.True(block.position.x > x + 0.5f);
+		Transform[] cubes = P(1).controlBlockSC.childBlocks;
+		Run("rclick 10 10", "wait 40", "tilt 0 -1 0", "wait 300");
+		Assert.True(cubes.All(b => Mathf.RoundToInt(b.position.y) == 0) && Mathf.RoundToInt(cubes.Max(b => b.position.x)) == 4);
 		float z = GameObject.Find("Stage").transform.localEulerAngles.z;
 		Assert.InRange(z, 260, 280);
 	}

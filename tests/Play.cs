@@ -36,12 +36,6 @@ public class Play {
 	}
 	protected static string Tap(Vector3 p) { return Run("tap " + Program.ScreenPoint(p)); }
 
-	// the colour cell of a cube's uv in the 2 x 4 atlas
-	protected static int Cell(Transform cube) {
-		Vector2 uv = cube.GetComponent<MeshFilter>().mesh.uv[0];
-		return (int)(uv.x / 0.5f) + (3 - (int)(uv.y / 0.25f)) * 2;
-	}
-
 	// fills row 0 beside the falling block's lowest cubes with cubes of the field, then drops the block
 	protected static string FillAndDrop(ClearChecker c) {
 		Transform[] cubes = c.controlBlockSC.childBlocks;
