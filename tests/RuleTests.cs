@@ -51,9 +51,11 @@ public class RuleTests : Play {
 	[Fact]
 	public void AClassicClearBringsComboSpheres() {
 		Start("Classic", "wait 3", "key z");
+		P(1).overLine = 19;
 		FillAndDrop(P(1));
 		Run("wait 2");
 		Assert.Single(P(1).blocks, b => b.name == "Sphere(Clone)" && b.position.y > 15);
+		Assert.False(P(1).missSW);
 	}
 
 	[Fact]

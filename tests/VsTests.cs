@@ -67,4 +67,13 @@ public class VsTests : Play {
 		Assert.True(cubes.All(b => P(2).blocks.Contains(b)));
 		Assert.NotEqual(block, P(1).controlBlockObj);
 	}
+
+	[Fact]
+	public void ASentBlockOverTheLineIsTheRivalsMissInTheFrameItLands() {
+		Start("Vs", "wait 2");
+		Press("menu0");
+		P(2).overLine = 0;
+		Run("wait 3", "key left 300", "swipe 240 200 150 0 3", "wait 90");
+		Assert.True(P(2).missSW && P(2).loseSW && P(1).winSW);
+	}
 }

@@ -62,6 +62,9 @@ public class ClearChecker : MonoBehaviour {
 			if(newBlock[i] != null) blocks.Add(newBlock[i]);
 			newBlock[i] = null;
 		}
+		//置いたブロック(相手から送られたブロックも)はすぐチェック、ボーナス球は落ちてから
+		if(newBlockGroup[0] != null) clearCheckSW_wait = true;
+		newBlockGroup[0] = null;
 		allBlockAddSW = false;
 		blocks.RemoveAll(block => block == null);
 
