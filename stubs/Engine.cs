@@ -100,6 +100,7 @@ namespace UnityEngine {
 	public static class Time {
 		public static float deltaTime;
 		public static float timeScale = 1;
+		public static int frameCount { get { return Engine.frameCount; } }
 	}
 
 	public static class Screen {

@@ -28,14 +28,14 @@ public class TitleTests : Play {
 	}
 
 	[Fact]
-	public void ATapOnAFallingTitleBlockCountsAHitAndRemovesIt() {
+	public void AClickOnAFallingTitleBlockCountsAHitRemovesItAndPressesNoButtonBelow() {
 		Start("Title", "wait 25");
 		hitBlock block = One<hitBlock>();
 		hitGame game = One<hitGame>();
 		Tap(block.transform.position + new Vector3(5, 0, 0));
 		Assert.Equal(0, game.hitCount);
-		Tap(block.transform.position);
-		Assert.True(game.hitCount == 1 && block == null);
+		Run("click " + Program.ScreenPoint(block.transform.position + new Vector3(0, -0.7f, 0)));	// over the Classic button
+		Assert.True(game.hitCount == 1 && block == null && Application.loadedLevel == 0);
 		Assert.Contains(GUI.drawn, d => d.what == "num1");
 	}
 }

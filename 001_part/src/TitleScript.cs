@@ -5,6 +5,7 @@ public class TitleScript : MonoBehaviour {
 	public string[] levelName = {"Game", "Classic", "Gravity", "Vs"};
 	public int  SoundON = 0;
 	public bool english = false;
+	public int  hitFrame = -1;	//タイトルブロックに当たったフレーム
 
 	public Texture2D[] menuTex    = new Texture2D[4];
 	public Texture2D[] englishTex = new Texture2D[2];
@@ -20,17 +21,18 @@ public class TitleScript : MonoBehaviour {
 	public void OnGUI () {
 		float sizeWork = Screen.height*0.1f;
 		Rect posWork;
+		bool blockHit = hitFrame == Time.frameCount;	//ブロックに当たったクリックはボタンを押さない
 
 		//ゲーム選択
 		for(int i = 0; i < levelName.Length; i++){
 			posWork = new Rect(Screen.width*0.2f, sizeWork*(i*1.2f + 1), Screen.width*0.6f, sizeWork);
-			if(GUI.Button(posWork, dummyTex)) Application.LoadLevel(levelName[i]);
+			if(GUI.Button(posWork, dummyTex) && !blockHit) Application.LoadLevel(levelName[i]);
 			GUI.DrawTexture(posWork, menuTex[i], ScaleMode.StretchToFill);
 		}
 
 		//サウンド 0-5
 		posWork = new Rect(Screen.width*0.2f, sizeWork*6, Screen.width*0.3f, sizeWork);
-		if(GUI.Button(posWork, dummyTex)){
+		if(GUI.Button(posWork, dummyTex) && !blockHit){
 			SoundON = (SoundON + 1) % 6;
 			PlayerPrefs.SetInt("SoundON", SoundON);
 		}
@@ -39,7 +41,7 @@ public class TitleScript : MonoBehaviour {
 
 		//English
 		posWork = new Rect(Screen.width*0.2f, sizeWork*7.2f, Screen.width*0.3f, sizeWork);
-		if(GUI.Button(posWork, dummyTex)){
+		if(GUI.Button(posWork, dummyTex) && !blockHit){
 			english = !english;
 			PlayerPrefs.SetInt("English", english ? 1 : 0);
 		}

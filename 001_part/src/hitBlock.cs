@@ -16,6 +16,7 @@ public class hitBlock : MonoBehaviour {
 		RaycastHit hit = new RaycastHit();
 		if(Physics.Raycast(Camera.main.ScreenPointToRay(touchVec), out hit, 1000) && hit.transform == transform){
 			hitGameSC.hitCount++;
+			titleSC.hitFrame = Time.frameCount;
 			if(titleSC.SoundON != 0){
 				audio.volume = titleSC.SoundON * 0.2f;
 				audio.Play();
