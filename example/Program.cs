@@ -56,7 +56,7 @@ public static class Program {
 				Input.mouse[b] = true;
 				Frames(1);
 				Input.mouse[b] = false;
-				Frames(1);
+				Frames(2);	// a button acts as the mouse goes up, its screen shows in the next frame
 				break;
 			case "drag":
 				Input.mousePosition = new Vector3(n(1), n(2), 0);
@@ -109,6 +109,7 @@ public static class Program {
 			if (c.controlBlockSC) s += " " + c.controlBlockObj.name + " " + c.controlBlockObj.position + " rot " + c.controlBlockObj.localEulerAngles.z;
 		}
 		foreach (hitGame h in Find<hitGame>()) s += " | hits " + h.hitCount;
+		foreach (StageControllerScript st in Find<StageControllerScript>()) s += " | stage rot " + st.transform.localEulerAngles.z;
 		foreach (AudioSource a in AudioSource.played) s += " | sound " + (a.clip ? a.clip.name : "none") + " " + a.volume;
 		AudioSource.played.Clear();
 		return s;
@@ -150,7 +151,7 @@ public static class Program {
 
 	static Texture2D Tex(string name) { return new Texture2D { name = name }; }
 	static Texture2D[] Texs(string name, int count) { return Enumerable.Range(0, count).Select(i => Tex(name + i)).ToArray(); }
-	static AudioClip Clip(string name) { return new AudioClip { name = name }; }
+	static AudioClip Clip(string name) { return new AudioClip { name = name, length = 1 }; }	// a blank second
 
 	static GameObject Make(string name, Transform parent, float x, float y, float z = 0) {
 		GameObject go = new GameObject(name);

@@ -32,6 +32,7 @@ namespace UnityEngine {
 			GUI.drawn.Clear();
 			Each(b => { if (b.started) { GUI.Reset(); Send(b, "OnGUI"); } });
 			Object.RunDestroys(Time.deltaTime);
+			AudioSource.played.RemoveAll(a => !a && a.playedFrame == frameCount);
 			Input.EndFrame();
 			frameCount++;
 			if (Application.next != null) Load(Application.next);
@@ -126,6 +127,7 @@ namespace UnityEngine {
 		public static HashSet<string> keys = new HashSet<string>();
 		public static bool[] mouse = new bool[3];
 		public static Vector3 mousePosition;
+		internal static Vector3 downPosition;	// where the left button last went down
 		public static Touch[] touches = new Touch[0];
 		public static Vector3 acceleration;
 		static HashSet<string> lastKeys = new HashSet<string>();
@@ -142,6 +144,7 @@ namespace UnityEngine {
 		public static bool GetMouseButtonDown(int b) { return mouse[b] && !lastMouse[b]; }
 		public static bool GetMouseButtonUp(int b) { return !mouse[b] && lastMouse[b]; }
 		internal static void EndFrame() {
+			if (GetMouseButtonDown(0)) downPosition = mousePosition;
 			lastKeys = new HashSet<string>(keys);
 			lastMouse = (bool[])mouse.Clone();
 		}

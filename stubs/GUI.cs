@@ -1,12 +1,15 @@
 // Stand-in for the Unity engine: cameras, art, sound and the immediate GUI. Nothing is drawn or heard:
-// the GUI keeps what the last frame drew for the host to print, a source keeps that it played.
+// the GUI keeps what the last frame drew for the host to print, a source keeps that it played
+// (one destroyed in the frame it played is cut off unheard).
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine {
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
-	public class AudioClip : Object { }
+	public class AudioClip : Object {
+		public float length;
+	}
 	public class GUISkin : Object { }
 
 	public class Material : Object {
@@ -33,9 +36,21 @@ namespace UnityEngine {
 		public float volume = 1;
 		public bool isPlaying;
 		public static List<AudioSource> played = new List<AudioSource>();	// for the host to print
+		internal int playedFrame;
 		public void Play() {
 			isPlaying = true;
+			playedFrame = Engine.frameCount;
 			played.Add(this);
+		}
+		// on an object of its own at the point, gone when the clip has played
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) {
+			GameObject go = new GameObject("One shot audio");
+			go.transform.position = position;
+			AudioSource source = go.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.volume = volume;
+			source.Play();
+			Destroy(go, clip.length);
 		}
 	}
 
@@ -91,11 +106,11 @@ namespace UnityEngine {
 		public static void DrawTexture(Rect r, Texture t) { Draw("Texture", t ? t.name : "none", r); }
 		public static void DrawTexture(Rect r, Texture t, ScaleMode mode) { DrawTexture(r, t); }
 
-		// true in the frame in which the left button goes down inside the rect as placed on the screen;
-		// the first button that takes the click uses it up
+		// true in the frame in which the left button goes up inside the rect as placed on the screen, having gone
+		// down inside it; the first button that takes the click uses it up
 		public static bool Button(Rect r, Texture t) {
 			Rect s = Draw("Button", t ? t.name : "none", r);
-			if (!Input.GetMouseButtonDown(0) || !s.Contains(Input.mousePosition) || usedFrame == Engine.frameCount) return false;
+			if (!Input.GetMouseButtonUp(0) || !s.Contains(Input.mousePosition) || !s.Contains(Input.downPosition) || usedFrame == Engine.frameCount) return false;
 			usedFrame = Engine.frameCount;
 			return true;
 		}

@@ -52,6 +52,8 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static int Min(params int[] values) { int m = values[0]; foreach (int v in values) m = Math.Min(m, v); return m; }
+		public static float Min(float a, float b) { return Math.Min(a, b); }
+		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Math.Max(0, Math.Min(1, t)); }
 		public static float Atan(float f) { return (float)Math.Atan(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }

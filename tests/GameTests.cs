@@ -106,7 +106,9 @@ public class GameTests : Play {
 		Transform[] cubes = P(1).controlBlockSC.childBlocks;
 		Run("rclick 10 10", "wait 40", "tilt 0 -1 0", "wait 300");
 		Assert.True(cubes.All(b => Mathf.RoundToInt(b.position.y) == 0) && Mathf.RoundToInt(cubes.Max(b => b.position.x)) == 4);
-		float z = GameObject.Find("Stage").transform.localEulerAngles.z;
-		Assert.InRange(z, 260, 280);
+		Transform stage = GameObject.Find("Stage").transform;
+		float z = stage.localEulerAngles.z;
+		Run("wait 1");
+		Assert.True(stage.localEulerAngles.z == z && Mathf.RoundToInt(z) == 270);	// settled, not stepping past
 	}
 }

@@ -28,14 +28,16 @@ public class TitleTests : Play {
 	}
 
 	[Fact]
-	public void AClickOnAFallingTitleBlockCountsAHitRemovesItAndPressesNoButtonBelow() {
+	public void AClickOnAFallingTitleBlockCountsAHitRemovesItSoundsAndPressesNoButtonBelow() {
+		PlayerPrefs.SetInt("SoundON", 1);
 		Start("Title", "wait 25");
 		hitBlock block = One<hitBlock>();
 		hitGame game = One<hitGame>();
 		Tap(block.transform.position + new Vector3(5, 0, 0));
 		Assert.Equal(0, game.hitCount);
-		Run("click " + Program.ScreenPoint(block.transform.position + new Vector3(0, -0.7f, 0)));	// over the Classic button
+		string shown = Run("click " + Program.ScreenPoint(block.transform.position + new Vector3(0, -0.7f, 0)));	// over the Classic button
 		Assert.True(game.hitCount == 1 && block == null && Application.loadedLevel == 0);
+		Assert.Contains("sound hit 0.2", shown);
 		Assert.Contains(GUI.drawn, d => d.what == "num1");
 	}
 }

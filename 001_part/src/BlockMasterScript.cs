@@ -79,6 +79,7 @@ public class BlockMasterScript : MonoBehaviour
 		{
 			changeColorSW = false;
 			for (int i = 0; i < childLength; i++)
+			if (childBlocks[i] != null)
 			{
 				childGroupCheckerSC[i].blockColor = blockColor;
 				childGroupCheckerSC[i].changeColorSW = true;
@@ -148,6 +149,7 @@ public class BlockMasterScript : MonoBehaviour
 				
 				BlockMasterScript blockMasterScriptSC = newBlockGroup.GetComponent<BlockMasterScript>();
 				blockMasterScriptSC.group = group;
+				blockMasterScriptSC.player = player;
 				blockMasterScriptSC.groupOnly = groupOnly;
 				blockMasterScriptSC.ClearCheckerSC = ClearCheckerSC;
 				blockMasterScriptSC.RivalClearCheckerSC = RivalClearCheckerSC;

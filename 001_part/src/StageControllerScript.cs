@@ -23,8 +23,8 @@ public class StageControllerScript : MonoBehaviour {
 		if(euler<0 && acc.y>0)euler += 180;
 		if(euler>0 && acc.y<0)euler -= 180;
 		if(rotZ>180)rotZ -= 360;
-		if(rotZ<euler)transform.Rotate(0, 0, 10); 
-		if(rotZ>euler)transform.Rotate(0, 0, -10);
+		if(rotZ<euler)transform.Rotate(0, 0, Mathf.Min(10, euler-rotZ)); 
+		if(rotZ>euler)transform.Rotate(0, 0, Mathf.Max(-10, euler-rotZ));
 	}
 
 }

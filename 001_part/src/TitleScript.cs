@@ -6,6 +6,7 @@ public class TitleScript : MonoBehaviour {
 	public int  SoundON = 0;
 	public bool english = false;
 	public int  hitFrame = -1;	//タイトルブロックに当たったフレーム
+	public bool blockHit = false;	//ブロックに当たったクリックはボタンを押さない
 
 	public Texture2D[] menuTex    = new Texture2D[4];
 	public Texture2D[] englishTex = new Texture2D[2];
@@ -21,7 +22,7 @@ public class TitleScript : MonoBehaviour {
 	public void OnGUI () {
 		float sizeWork = Screen.height*0.1f;
 		Rect posWork;
-		bool blockHit = hitFrame == Time.frameCount;	//ブロックに当たったクリックはボタンを押さない
+		if(Input.GetMouseButtonDown(0)) blockHit = hitFrame == Time.frameCount;	//ボタンは離した時に押される
 
 		//ゲーム選択
 		for(int i = 0; i < levelName.Length; i++){

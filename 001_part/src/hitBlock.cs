@@ -18,8 +18,7 @@ public class hitBlock : MonoBehaviour {
 			hitGameSC.hitCount++;
 			titleSC.hitFrame = Time.frameCount;
 			if(titleSC.SoundON != 0){
-				audio.volume = titleSC.SoundON * 0.2f;
-				audio.Play();
+				AudioSource.PlayClipAtPoint(audio.clip, transform.position, titleSC.SoundON * 0.2f);
 			}
 			Destroy(gameObject);
 		}
