@@ -24,13 +24,13 @@ public class TouchInfoScript : MonoBehaviour {
 
         if (Input.touchCount > 0) {
             for(y=0; y < Input.touchCount ; y++){
-                if (Input.GetTouch(y).phase == (TouchPhase.Began)) {
+                if (Input.GetTouch(y).phase == TouchPhase.Began) {
                     biganPos = Input.GetTouch(y).position;
                     totalDeltaPos = Vector2.zero;
                 }
 
                 //離すと値算出
-                if (Input.GetTouch(y).phase == (TouchPhase.Ended)) {
+                if (Input.GetTouch(y).phase == TouchPhase.Ended) {
                     endedPos = Input.GetTouch(y).position;
                     movePos =  endedPos - biganPos;
                 }
@@ -44,7 +44,7 @@ public class TouchInfoScript : MonoBehaviour {
 
                 deltaTimeVal[0] = Time.deltaTime;
 
-                if (Input.GetTouch(y).phase == (TouchPhase.Moved)) {
+                if (Input.GetTouch(y).phase == TouchPhase.Moved) {
                     deltaPosition[0] = Input.GetTouch(y).deltaPosition;
                     totalDeltaPos = totalDeltaPos + deltaPosition[0] ;
                 }
@@ -56,19 +56,19 @@ public class TouchInfoScript : MonoBehaviour {
 
         for(i = 0 ; i < 10; i++){
             GUI.Label(new Rect(0, i * 20, 150, 100), 
-            Boo.Lang.Runtime.RuntimeServices.op_Addition(("flame"), (object)(frameCounter[i])));
+            "flame" + frameCounter[i]);
             GUI.Label(new Rect(50, i * 20, 150, 100), 
-            Boo.Lang.Runtime.RuntimeServices.op_Addition(("time:"), (object)(deltaTimeVal[i])));
+            "time:" + deltaTimeVal[i]);
         }
         
         GUI.Label(new Rect(0, 260 , 150, 100), 
-        Boo.Lang.Runtime.RuntimeServices.op_Addition(("totalDeltaPos"), (object)(totalDeltaPos)));
+        "totalDeltaPos" + totalDeltaPos);
         GUI.Label(new Rect(0, 300 , 150, 100), 
-        Boo.Lang.Runtime.RuntimeServices.op_Addition(("biganPos"), (object)(biganPos)));
+        "biganPos" + biganPos);
         GUI.Label(new Rect(0, 320 , 150, 100), 
-        Boo.Lang.Runtime.RuntimeServices.op_Addition(("endedPos:"), (object)(endedPos)));
+        "endedPos:" + endedPos);
         GUI.Label(new Rect(0, 340 , 150, 100), 
-        Boo.Lang.Runtime.RuntimeServices.op_Addition(("movePos:"), (object)(movePos)));
+        "movePos:" + movePos);
         
 	}
 	public virtual void Main () {
