@@ -133,8 +133,8 @@ public class ScoreGUIScript : MonoBehaviour {
 		posWork = new Vector2(scSizeWork.x/2 + sizeWork*0.14f, scSizeWork.y/2 + sizeWork*0.06f);
 		GUI.BeginGroup (new Rect (posWork.x, posWork.y,500,500));
 		int scoreWork = score;
-		if(line == (vsMode?finishClear:finishClear)-1)GUI.color = new Color( 0.3f, 0.5f, 1f, 1);
-		if(line == (vsMode?finishClear:finishClear) )GUI.color = new Color( 1f, 0.2f, 0.2f, 1);
+		if(line == finishClear-1)GUI.color = new Color( 0.3f, 0.5f, 1f, 1);
+		if(line == finishClear)GUI.color = new Color( 1f, 0.2f, 0.2f, 1);
 		GUI.DrawTexture(new Rect (sizeWork*0.02f, sizeWork*0.01f,sizeWork*0.07f,sizeWork*0.03f),scoreTex[0]);
 		if(vsMode) scoreWork = finishClear - score;
 		NumberDisplay(new Rect (sizeWork*0.02f, sizeWork*0.04f,sizeWork*0.09f,sizeWork*0.05f), scoreWork);
@@ -322,7 +322,7 @@ public class ScoreGUIScript : MonoBehaviour {
 			if(winSettingNumber == 1)number = 30;
 			for(int i = 0; i < number; i ++){
 				posW = i % 5;
-				posH = (int)(i/5);
+				posH = i/5;
 				posWotrk = new Rect (scSizeWork.x*0.5f - sizeWork2*1.4f *2.5f + (sizeWork2 + sizeWork2*0.4f) * posW, scSize.x/6 * posH + sizeWork2/2  ,sizeWork2,sizeWork2);
 				if(GUI.Button(posWotrk,dummyTex)){
 					viewRule = true;numberSetting = false;

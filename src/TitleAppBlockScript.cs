@@ -48,13 +48,13 @@ public class TitleAppBlockScript : MonoBehaviour {
 			Destroy(blockMaster,1);
 			
 			
-			blockWork.transform.localEulerAngles = eulerWork;
+			blockWork.localEulerAngles = eulerWork;
 			Vector3 velocityWork = blockWork.rigidbody.velocity;
 			velocityWork.y = -10;
 			blockWork.rigidbody.velocity = velocityWork;
 			blockWork.rigidbody.constraints = RigidbodyConstraints.None;
 			
-			blockWork.parent = transform.gameObject.transform;
+			blockWork.parent = transform;
 			BoxCollider boxWork = (BoxCollider)blockWork.GetComponent(typeof(BoxCollider));
 			boxWork.size = new Vector3(4,4,4);
 			hitBlock hitWork = (hitBlock)blockWork.gameObject.AddComponent("hitBlock");

@@ -7,14 +7,14 @@ public class test : MonoBehaviour {
 
         Component[] go;    
         if (count == 0 ){
-            print(((Transform)this.transform).childCount);
-            go = (((GameObject)GameObject.Find("Wall")).GetComponentsInChildren(typeof(Transform)));
+            print(transform.childCount);
+            go = GameObject.Find("Wall").GetComponentsInChildren(typeof(Transform));
             {
                 int i = 0;
                 Component[] children = go;
                 for (; i < (children == null ? 0 : children.Length); ++i)
                 {
-                    Component go2 = ((Component)children[i]);
+                    Component go2 = children[i];
                     print(go2);
                 }
             }

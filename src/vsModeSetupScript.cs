@@ -23,10 +23,10 @@ public class vsModeSetupScript : MonoBehaviour {
 	
 	public virtual void Start () {
         //2Pモードの場合は2Pをインスタンス化
-        GameObject obj = ((GameObject)(Instantiate(gameMaster2P, new Vector3(-40, 0, 0), Quaternion.identity)));
-        this.ScoreGUISC[1] = ((ScoreGUIScript)(obj.GetComponent(typeof(ScoreGUIScript))));
-        this.ClearCheckerSC[1] = ((ClearChecker)(obj.GetComponent(typeof(ClearChecker))));
-        this.AppearObjectSC[1] = ((AppearObject)(obj.GetComponent(typeof(AppearObject))));
+        GameObject obj = (GameObject)Instantiate(gameMaster2P, new Vector3(-40, 0, 0), Quaternion.identity);
+        ScoreGUISC[1] = (ScoreGUIScript)obj.GetComponent(typeof(ScoreGUIScript));
+        ClearCheckerSC[1] = (ClearChecker)obj.GetComponent(typeof(ClearChecker));
+        AppearObjectSC[1] = (AppearObject)obj.GetComponent(typeof(AppearObject));
  
 
         MasterSC.AppearObjectSC[1] = AppearObjectSC[1];
@@ -73,17 +73,15 @@ public class vsModeSetupScript : MonoBehaviour {
         int n = 0;
         int l;
         int place = 1;
-        l = ((int)(pos.y));
-        int digitCount = ((int)(keta));
-        for( n = 1 ; n <= digitCount ; n+=1 ){
+        for( n = 1 ; n <= keta ; n+=1 ){
             digit = score / place;
             digit = digit % 10;
-            l = ((int)(pos.x + pos.width / keta * (keta - n)));
+            l = (int)(pos.x + pos.width / keta * (keta - n));
             if (n > 1 && digit == 0 && score < place) {
 
             }
             else {
-                GUI.DrawTexture(new Rect(l, ((int)(pos.y)), pos.width / keta * oneWidth, pos.height), num[digit] as Texture, ScaleMode.StretchToFill);
+                GUI.DrawTexture(new Rect(l, (int)pos.y, pos.width / keta * oneWidth, pos.height), num[digit], ScaleMode.StretchToFill);
             }
             place *= 10;
         }

@@ -12,9 +12,9 @@ public class wallbreak : MonoBehaviour {
         if ( frameCounter > 30) {
             for(  i = 0 ; i < 8 ; i++){
 
-            Transform temp = ((Transform)(Instantiate(box, new Vector3(i - 4, (20), (0)), Quaternion.identity)));
-            (((Component)(temp)).gameObject.rigidbody.velocity)=new Vector3(0,-20,30);
-            Destroy(((Component)(temp)).gameObject, (3));
+            Transform newBox = (Transform)Instantiate(box, new Vector3(i - 4, 20, 0), Quaternion.identity);
+            newBox.gameObject.rigidbody.velocity=new Vector3(0,-20,30);
+            Destroy(newBox.gameObject, 3);
 
             frameCounter = 0 ;
             }
