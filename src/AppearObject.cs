@@ -66,8 +66,6 @@ public class AppearObject : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		bool trueCons = true;//chouhuku yokusei
-		
 		Wid = Screen.width;
 		Hei = Screen.height;
 		
@@ -77,19 +75,19 @@ public class AppearObject : MonoBehaviour {
 		touchRange.height = Hei;
 		
 		//position is Bottom = 0, Top = 1
-		if(vsMode == trueCons){
+		if(vsMode){
 			touchRange.y = Hei*cam.rect.y;
 			touchRange.height = Hei*cam.rect.height ;
 		}
 		
-		if(Input.GetKeyDown("w") || appearSwitch == trueCons){
+		if(Input.GetKeyDown("w") || appearSwitch){
 			BlockControler blockControler = app[nextNum].GetComponent<BlockControler>();
 			BlockMasterScript blockMaster = app[nextNum].GetComponent<BlockMasterScript>();
 			
 			blockControler.enabled = true;
-			blockControler.controlSpeed = controlSpeed*1;
+			blockControler.controlSpeed = controlSpeed;
 			blockControler.screenPercent = screenPercent;
-			blockControler.autoDown = 1 +1*(ClearCheckerSC.Level);
+			blockControler.autoDown = 1 + ClearCheckerSC.Level;
 
 			blockControler.SoundOn = ClearCheckerSC.SoundON;
 		    blockControler.ClearCheckerSC = ClearCheckerSC;
@@ -107,21 +105,19 @@ public class AppearObject : MonoBehaviour {
 			
 			if(ClearCheckerSC.masterSC.gameModeFlag[1]) blockControler.modeClassic = true;
 			
-			BlockMasterScript blockColliderMaster =  app[nextNum].GetComponent<BlockMasterScript>();
-			
-			blockColliderMaster.group = group;
-			blockColliderMaster.player = player;
-			blockColliderMaster.groupOnly = groupOnly;
+			blockMaster.group = group;
+			blockMaster.player = player;
+			blockMaster.groupOnly = groupOnly;
 			
 			
-			blockColliderMaster.SoundOn = ClearCheckerSC.SoundON;
+			blockMaster.SoundOn = ClearCheckerSC.SoundON;
 		    if(gravityMode){
 		        app[nextNum].gameObject.AddComponent("ConstantForce");
-		        blockColliderMaster.gravityMode = true;
+		        blockMaster.gravityMode = true;
 		    }
 		    
-			blockColliderMaster.ClearCheckerSC = ClearCheckerSC;
-			blockColliderMaster.RivalClearCheckerSC = ClearCheckerSC.rivalClearChecker;
+			blockMaster.ClearCheckerSC = ClearCheckerSC;
+			blockMaster.RivalClearCheckerSC = ClearCheckerSC.rivalClearChecker;
 			
 			app[nextNum].position = startBlock.transform.position;
 			Vector3 appPos = app[nextNum].position;
@@ -153,7 +149,7 @@ public class AppearObject : MonoBehaviour {
 				}
 		    	
 		    	Ray localRay = new Ray();
-				if(mainCam.camera.enabled == trueCons) localRay = mainCam.ScreenPointToRay(touchVec);
+				if(mainCam.camera.enabled) localRay = mainCam.ScreenPointToRay(touchVec);
 				else localRay = cam.ScreenPointToRay(touchVec);
 	
 				RaycastHit hit = new RaycastHit();
@@ -176,8 +172,7 @@ public class AppearObject : MonoBehaviour {
 			}
 
 			//change color next block
-			BlockMasterScript blockMaster = null;
-			blockMaster = app[nextNum].gameObject.GetComponent<BlockMasterScript>();
+			BlockMasterScript blockMaster = app[nextNum].gameObject.GetComponent<BlockMasterScript>();
 			blockMaster.blockColor = 7;
 			blockMaster.changeColorSW = true;
 
@@ -200,8 +195,6 @@ public class AppearObject : MonoBehaviour {
 			Transform aBlock;
 			Vector3 pos;
 			
-			bool[] futuraOK = new bool[10];
-			
 			string colorTag = null;
 			if(player == 1) colorTag = "Block1P";
 			else colorTag = "Block2P";
@@ -209,8 +202,6 @@ public class AppearObject : MonoBehaviour {
 			if(appSphereSwitch >= 1 && appSphereSwitch < 10){
 				for (int j = 0; j < appSphereSwitch; j++) {
 					int rand = Random.Range(0, 10 - j);
-					int ballIndex = rand;
-					futuraOK[randomArray[rand]] = true;
 					
 					pos = startBlock.transform.position;
 					
@@ -261,8 +252,7 @@ public class AppearObject : MonoBehaviour {
 	
 	public virtual void appBlock(int nextNum) {
 		//20110608MasterON
-		int getNum = Random.Range(0,7);	//rand value 0-6
-		int blockNum = getNum;
+		int blockNum = Random.Range(0,7);	//rand value 0-6
 		if(blockNum >= 7) blockNum = 6;
 		
 		string colorTag = null;
@@ -281,12 +271,11 @@ public class AppearObject : MonoBehaviour {
         app[nextNum].tag = colorTag;
         app[nextNum].gameObject.layer = 15;//Ignore Ray
         
-		BlockMasterScript blockMaster2 = app[nextNum].GetComponent<BlockMasterScript>();
-		blockMaster2.changeColorSW = true;
+		BlockMasterScript blockMaster = app[nextNum].GetComponent<BlockMasterScript>();
+		blockMaster.changeColorSW = true;
 		
 		appNum[nextNum] = blockNum;
         //childColor
-        BlockMasterScript blockMaster = app[nextNum].GetComponent<BlockMasterScript>();
         foreach(Transform childBlock in blockMaster.childBlocks){
         	childBlock.gameObject.collider.isTrigger = true;
        		childBlock.gameObject.tag = colorTag;
@@ -310,8 +299,6 @@ public class AppearObject : MonoBehaviour {
 	}
 	
 	public virtual void Awake () {
-		bool trueCons = true;//chouhuku yokusei
-		
 		Wid = Screen.width;
 		Hei = Screen.height;
 		
@@ -321,7 +308,7 @@ public class AppearObject : MonoBehaviour {
 		touchRange.height = Hei;
 		
 		//position is Bottom = 0, Top = 1
-		if(vsMode == trueCons){
+		if(vsMode){
 			touchRange.y = Hei*cam.rect.y;
 			touchRange.height = Hei*cam.rect.height ;
 		}
@@ -370,7 +357,6 @@ public class AppearObject : MonoBehaviour {
 			appBlock(1);
 		
 			//color empty
-			Component[] childBlock = app[1].gameObject.GetComponentsInChildren(typeof(Transform));
 			BlockMasterScript blockMaster2 = app[1].gameObject.GetComponent<BlockMasterScript>();
 			blockMaster2.blockColor = 7;
 			blockMaster2.changeColorSW = true;

@@ -173,14 +173,13 @@ public class BlockMasterScript : MonoBehaviour
 	
 	public void CheckConnect ()
 	{
-		bool deleteFlug = true;
 		int i;
 		int blockNumberChecker = 1;
 		int memory = 0;
 		for ( i = 0; i < childLength; i++){
 			if (childGroupCheckerSC[i] != null){
 				childGroupCheckerSC[i].groupNumber = 100;
-				if (childDeleteSC[i].enabled == deleteFlug)
+				if (childDeleteSC[i].enabled)
 					childGroupCheckerSC[i].groupNumber = 200;
 			}
 		}
