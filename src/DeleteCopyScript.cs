@@ -15,9 +15,9 @@ public class DeleteCopyScript : MonoBehaviour
 		bTime += Time.deltaTime;
 		float fScale = Mathf.Lerp(1,3,bTime/2);
 		transform.localScale = new Vector3(fScale,fScale,fScale);
-		float color = 1 - (bTime);
+		float alpha = 1 - bTime;
 		Color c = renderer.material.color;
-		c.a = color;
+		c.a = alpha;
 		renderer.material.color = c;
 	}
 }

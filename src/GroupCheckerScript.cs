@@ -30,25 +30,21 @@ public class GroupCheckerScript : MonoBehaviour {
 	}
 	
 	public virtual void UvChange ( int num ) {
-		Vector2 numUVX = new Vector2(2,4);
-		int MAX_UV_GRID = (int)( numUVX.x*numUVX.y );
-		Vector2 UV_GRID = new Vector2( 1.0f/numUVX.x, 1.0f/numUVX.y );
+		Vector2 numUV = new Vector2(2,4);
+		Vector2 UV_GRID = new Vector2( 1.0f/numUV.x, 1.0f/numUV.y );
 		MeshFilter meshFilter = gameObject.GetComponent<MeshFilter>();
 
-		Vector2[] mateUV = new Vector2[meshFilter.mesh.uv.Length];
-		mateUV = meshFilter.mesh.uv;
-		Vector2 UV_RAW = new Vector2((int)(mateUV[0].x/UV_GRID.x),numUVX.y-1.0f-(int)(mateUV[0].y/UV_GRID.y));
-		int RAW_UV_num = (int)(UV_RAW.x + UV_RAW.y*numUVX.x);
+		Vector2[] mateUV = meshFilter.mesh.uv;
+		Vector2 UV_RAW = new Vector2((int)(mateUV[0].x/UV_GRID.x),numUV.y-1.0f-(int)(mateUV[0].y/UV_GRID.y));
+		int RAW_UV_num = (int)(UV_RAW.x + UV_RAW.y*numUV.x);
 		
-		int mCOL = num-RAW_UV_num;
-		Vector2 temp2 = new Vector2(UV_GRID.x*(num%numUVX.x), -UV_GRID.y*(int)(num/numUVX.x) );
-		Vector2 temp1 = new Vector2(UV_GRID.x*(RAW_UV_num%numUVX.x), -UV_GRID.y*(int)(RAW_UV_num/numUVX.x) );
-		temp2 -= temp1;
-		Vector2 UP = new Vector2((int)(mateUV[0].x/UV_GRID.x), (int)(mateUV[0].y/UV_GRID.y));
+		Vector2 numOffset = new Vector2(UV_GRID.x*(num%numUV.x), -UV_GRID.y*(int)(num/numUV.x) );
+		Vector2 rawOffset = new Vector2(UV_GRID.x*(RAW_UV_num%numUV.x), -UV_GRID.y*(int)(RAW_UV_num/numUV.x) );
+		numOffset -= rawOffset;
 		Vector2[] newUVs = new Vector2[meshFilter.mesh.uv.Length];
 		
 		for(int i = 0; i < meshFilter.mesh.uv.Length; i++){
-			newUVs[i] = mateUV[i] + temp2;
+			newUVs[i] = mateUV[i] + numOffset;
 		}
 		meshFilter.mesh.uv = newUVs;
     }
